@@ -1,0 +1,8 @@
+namespace MsgLib
+{
+    public enum EnFormState
+    {
+        non,
+        New
+    }
+}

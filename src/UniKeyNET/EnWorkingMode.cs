@@ -1,0 +1,9 @@
+namespace UniKeyNET
+{
+    public enum EnWorkingMode
+    {
+        non,
+        LоcalOnly,
+        ΝetworkOnly
+    }
+}

@@ -1,0 +1,7 @@
+namespace Utilities
+{
+    public enum ColumnFormat
+    {
+        non
+    }
+}

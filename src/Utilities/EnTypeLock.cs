@@ -1,0 +1,13 @@
+namespace Utilities
+{
+    public enum EnTypeLock
+    {
+        non,
+        uKeySingle,
+        uKeySingleSource,
+        uKeyNet,
+        uKeyNetSource,
+        SKeySingle,
+        SKeyNet
+    }
+}
