@@ -85,7 +85,7 @@ namespace ReadUnikey
             get { return _Error; }
         }
 
-        private Visibility _HasError;
+        private Visibility _HasError = Visibility.Hidden;
         public Visibility HasError
         {
             set

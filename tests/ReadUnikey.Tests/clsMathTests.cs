@@ -9,6 +9,8 @@ namespace ReadUnikey.Tests
         [InlineData("2.5", 3)]
         [InlineData("-2.5", -3)]
         [InlineData("2.4", 2)]
+        [InlineData("-0.7", -1)]
+        [InlineData("2.5-", -3)]
         public void val_long_RoundsHalfAwayFromZero(string text, long expected)
         {
             Assert.Equal(expected, text.val_long());
@@ -17,6 +19,7 @@ namespace ReadUnikey.Tests
         [Theory]
         [InlineData("1,234.56", 1234)]
         [InlineData("12-", -12)]
+        [InlineData("1.5-", -1)]
         public void val_int_DropsCommasAndDecimalsAndMovesATrailingMinus(string text, int expected)
         {
             Assert.Equal(expected, text.val_int());

@@ -20,11 +20,24 @@ namespace ReadUnikey.Tests
             public int Total { get; set; }
         }
 
+        public class clsCounted
+        {
+            public int Count { get; set; }
+            public int Twice { get { return this.Count * 2; } }
+        }
+
+        public enum EnSlash
+        {
+            non,
+            AéB
+        }
+
         [Fact]
         public void ReverseString_And_FindNumberFromEnd()
         {
             Assert.Equal("cba", "abc".ReverseString());
             Assert.Equal("23", "a1b23".FindNumberFromEnd());
+            Assert.Equal("12", "ش12".FindNumberFromEnd());
         }
 
         [Fact]
@@ -52,6 +65,14 @@ namespace ReadUnikey.Tests
         }
 
         [Fact]
+        public void Copy_LeavesReadOnlyPropertiesOut()
+        {
+            clsCounted copy = clsStaticFunction.Copy(new clsCounted { Count = 2 });
+
+            Assert.Equal(4, copy.Twice);
+        }
+
+        [Fact]
         public void ArrayToString_SkipsEmptyItems()
         {
             Assert.Equal("a,b", new object[] { "a", "", null, "b" }.ArrayToString());
@@ -65,6 +86,7 @@ namespace ReadUnikey.Tests
             Assert.Equal("بدون محدودیت", name);
             Assert.Equal(clsLockValues.EnV18.بدون_محدودیت, name.GetEnumFromName<clsLockValues.EnV18>());
             Assert.Equal(clsLockValues.EnV18.بدون_محدودیت, "بدون_محدودیت".GetCorrectedPropName().GetEnumFromName<clsLockValues.EnV18>());
+            Assert.Equal(EnSlash.AéB, "AéB".GetCorrectedPropName().GetEnumFromName<EnSlash>());
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Utilities
             string txtNew = string.Empty;
             for (int i = txt.Length - 1; i >= 0; i--)
             {
-                if ((byte)txt[i] < '0' || (byte)txt[i] > '9')
+                if (txt[i] < '0' || txt[i] > '9')
                     break;
                 txtNew += txt[i];
             }
@@ -183,7 +183,8 @@ namespace Utilities
             {
                 var updateProperty = src.GetType().GetProperty(property.Name);
                 var value = property.GetValue(src, null);
-                updateProperty.SetValue(dst, value, null);
+                if (updateProperty.CanWrite)
+                    updateProperty.SetValue(dst, value, null);
             }
             return dst;
         }
@@ -255,7 +256,7 @@ namespace Utilities
         }
         public static T GetEnumFromName<T>(this string EnumName)
         {
-            return (T)Enum.Parse(typeof(T), EnumName.Replace(' ', '_').Replace(" / ", "é"));
+            return (T)Enum.Parse(typeof(T), EnumName.Replace(" / ", "é").Replace(' ', '_'));
         }
 
         #endregion

@@ -97,7 +97,7 @@ namespace Utilities
             }
             if (npindex > 0)
             {
-                input = input.Remove(npindex);
+                input = input.Replace("-", "");
                 input = "-" + input;
                 st = input;
             }
@@ -149,10 +149,10 @@ namespace Utilities
 
 
             // در صورتی که نیم یا بالای نیم باشد یکی هم به عدد اصلی اضافه می شود 
-            if (decimalpart != "" && decimalpart.val_double() >= 0.5)
+            if (decimalpart != "" && decimalpart.Replace("-", "").val_double() >= 0.5)
             {
                 // اگر عدد مثبت باشد - باید نیم عدد یکی هم بیشتر فرض شود
-                if (num >= 0)
+                if (!input.StartsWith("-"))
                     num++;
                 // اگر عدد منفی باشد عدد یک شماره باید کم شود چون منفی می شود
                 else
