@@ -206,11 +206,11 @@ namespace DataBaseControlers
                 {// Find UniKey
                     if (FindNext)
                     {
-                        status = objUniKey.Find_Next(UniKeyNET.EnWorkingMode.LоcalOnly, UniKeyNET.EnAccessMode.Access_by_Procces);
+                        status = objUniKey.Find_Next(UniKeyNET.EnWorkingMode.LocalOnly, UniKeyNET.EnAccessMode.Access_by_Procces);
                     }
                     else
                     {
-                        status = objUniKey.Find(UniKeyNET.EnWorkingMode.LоcalOnly, UniKeyNET.EnAccessMode.Access_by_Procces);
+                        status = objUniKey.Find(UniKeyNET.EnWorkingMode.LocalOnly, UniKeyNET.EnAccessMode.Access_by_Procces);
                     }
                     if (status == 0)
                     {
@@ -252,11 +252,11 @@ namespace DataBaseControlers
                 {// Find Network UniKey
                     if (FindNext)
                     {
-                        status = objUniKey.Find_Next(UniKeyNET.EnWorkingMode.ΝetworkOnly, UniKeyNET.EnAccessMode.Access_by_IP);
+                        status = objUniKey.Find_Next(UniKeyNET.EnWorkingMode.NetworkOnly, UniKeyNET.EnAccessMode.Access_by_IP);
                     }
                     else
                     {
-                        status = objUniKey.Find(UniKeyNET.EnWorkingMode.ΝetworkOnly, UniKeyNET.EnAccessMode.Access_by_IP);
+                        status = objUniKey.Find(UniKeyNET.EnWorkingMode.NetworkOnly, UniKeyNET.EnAccessMode.Access_by_IP);
                     }
                     if (status == 0)
                     {

@@ -3,7 +3,7 @@ namespace UniKeyNET
     public enum EnWorkingMode
     {
         non,
-        LоcalOnly,
-        ΝetworkOnly
+        LocalOnly,
+        NetworkOnly
     }
 }
