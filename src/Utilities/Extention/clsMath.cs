@@ -22,7 +22,7 @@ namespace Utilities
 
         public static byte val_byteEnum(this object st)
         {
-            return ((object)(int)st).val_Byte();
+            return ((int)st).val_Byte();
         }
 
         public static int ValInt(this object _enum)
@@ -91,7 +91,6 @@ namespace Utilities
             int npindex = input.IndexOf('-');
             if (input.IndexOf('.') > -1)
             {
-                input.Substring(input.IndexOf('.'));
                 input = input.Remove(input.IndexOf('.'));
                 st = input;
             }
