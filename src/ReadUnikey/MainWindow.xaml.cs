@@ -147,7 +147,6 @@ namespace ReadUnikey
                 this.objMLockInfo.UpdateTag = ogjLockValues.UpdateTag;
                 this.objMLockInfo.CodeSer = ogjLockValues.CodeSer;
                 this.objMLockInfo.StrVersion = ogjLockValues.StrVersion;
-                this.objMLockInfo.StrVersion = ogjLockValues.StrVersion;
             }
             else
                 objMLockInfo.Error = string.Join("  ", lEror);
